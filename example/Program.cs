@@ -88,7 +88,7 @@ public static class Program
     {
         BuildList();
         SceneManager.LoadScene("Menu");
-        Step();
+        Step(); // the frame at whose end the Menu loads
         Step();
         for (string line; (line = Console.ReadLine()) != null;)
         {

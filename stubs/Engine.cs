@@ -94,7 +94,7 @@ namespace UnityEngine
         internal static void Load(string name)
         {
             int index = scenes.FindIndex(s => s.name == name);
-            if (index >= 0) pendingScene = index;
+            if (index >= 0) Load(index);
             else Console.Error.WriteLine($"Scene '{name}' couldn't be loaded: it is not in the build list.");
         }
 
