@@ -83,8 +83,12 @@ public class Player : MonoBehaviour {
         }
     }
     void OnCollisionStay2D(Collision2D collision){
-        // Any contact counts as ground, not only surfaces below the player.
-        onground = true;
+        // Only a surface below the player, whose normal points up, counts as ground.
+        foreach (ContactPoint2D contact in collision.contacts){
+            if (contact.normal.y > 0.5f){
+                onground = true;
+            }
+        }
     }
 
     void OnCollisionExit2D(Collision2D collision){

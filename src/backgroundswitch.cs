@@ -47,9 +47,9 @@ public class backgroundswitch : MonoBehaviour {
             bg2.SetActive(false);
             bg3.SetActive(true);
         }
-        // After the third contact the counter wraps to 0; the BG1 view shows on the next frame.
-        if (bg == 3){
-            bg = 0;
+        // From the third contact on the counter wraps round to 0, 1 or 2; that view shows on the next frame.
+        if (bg >= 3){
+            bg %= 3;
         }
     }
 }

@@ -105,7 +105,7 @@ namespace UnityEngine
         static void Send(GameObject to, string message, GameObject other)
         {
             foreach (var behaviour in to.components.OfType<MonoBehaviour>().ToList())
-                Send(behaviour, message, new Collision2D(other));
+                Send(behaviour, message, new Collision2D(to, other));
         }
 
         static void Send(MonoBehaviour behaviour, string message, params object[] arguments) =>

@@ -116,10 +116,26 @@ namespace UnityEngine
     /// <summary>An object whose collider is disabled gets no contacts.</summary>
     public class BoxCollider2D : Behaviour { }
 
+    /// <summary>One contact point. With no shapes to go by, its normal points from the other object's position toward this one's,
+    /// along the axis on which they lie further apart.</summary>
     public class Collision2D
     {
-        internal Collision2D(GameObject other) => gameObject = other;
+        readonly Vector2 normal;
+
+        internal Collision2D(GameObject self, GameObject other)
+        {
+            gameObject = other;
+            float x = self.transform.position.x - other.transform.position.x, y = self.transform.position.y - other.transform.position.y;
+            normal = Math.Abs(y) >= Math.Abs(x) ? new Vector2(0, Math.Sign(y)) : new Vector2(Math.Sign(x), 0);
+        }
+
         public GameObject gameObject { get; }
+        public ContactPoint2D[] contacts => new[] { new ContactPoint2D { normal = normal } };
+    }
+
+    public struct ContactPoint2D
+    {
+        public Vector2 normal { get; internal set; }
     }
 
     public class Animator : Behaviour
