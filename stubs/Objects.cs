@@ -116,8 +116,8 @@ namespace UnityEngine
     /// <summary>An object whose collider is disabled gets no contacts.</summary>
     public class BoxCollider2D : Behaviour { }
 
-    /// <summary>One contact point. With no shapes to go by, its normal points from the other object's position toward this one's,
-    /// along the axis on which they lie further apart.</summary>
+    /// <summary>A contact with one other object, at one point. With no shapes to go by, the point's normal points from the
+    /// other object's position toward this one's, along the axis on which they lie further apart.</summary>
     public class Collision2D
     {
         readonly Vector2 normal;
