@@ -80,7 +80,6 @@ public class Collision : MonoBehaviour {
     private IEnumerator Delay(){
         // Realtime wait, so the delay ignores Time.timeScale.
         yield return new WaitForSecondsRealtime(0.1f);
-        Scene scene = SceneManager.GetActiveScene(); 
         SceneManager.LoadScene("Gameover");
 }
     private IEnumerator Respawn(){
