@@ -1,4 +1,4 @@
-// The start: it plays the host's part that Unity's player would, building the scenes of the build list in code
+// The example: it plays the host's part that Unity's player would, building the scenes of the build list in code
 // and playing them from commands typed on standard input, one a line.
 using System;
 using System.Globalization;

@@ -8,10 +8,10 @@ using Xunit;
 // Engine's state is static: the tests take turns.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job, through the example's build list, driven by Engine's frames, input and contacts.</summary>
-public class Jobs
+/// <summary>One test for each thing the scripts do, through the example's build list, driven by Engine's frames, input and contacts.</summary>
+public class PlayTests
 {
-    static Jobs() => Program.BuildList();
+    static PlayTests() => Program.BuildList();
 
     /// <summary>Loads the scene and runs its first frame.</summary>
     static void Load(string scene)
